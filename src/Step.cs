@@ -28,7 +28,8 @@ public class Step : MonoBehaviour
         if (((collision.gameObject.tag == "canClimb" && player.rb.velocity.y == 0) ||
             (collision.gameObject.tag == "OneWay" && player.rb.velocity.y == 0) ||
             (collision.gameObject.tag == "NonGrabBlock" && player.rb.velocity.y == 0)) &&
-            (StateManager.playerState == State.hangtime || StateManager.playerState == State.none))
+            (StateManager.playerState == State.hangtime || StateManager.playerState == State.none ||
+            StateManager.playerState == State.falling))
         {
             player.StateToStanding();
         }
