@@ -149,6 +149,7 @@ namespace UnityEngine
             while ((waiting = Running().Where(b => !b.started).ToList()).Count > 0)
                 foreach (MonoBehaviour b in waiting)
                 {
+                    if (!b.enabled || b.destroyed || !b.gameObject.activeInHierarchy) continue;
                     b.started = true;
                     Send(b, "Start");
                 }
