@@ -108,18 +108,20 @@ public class AdvancedEnemy : MonoBehaviour
         }
         else
         {
-            // The first dead step picks the facing opposite the current one; flee is never set, so
-            // the body flips every step.
+            // The first dead step turns the body round and picks the way it now faces; flee keeps
+            // it fleeing that way.
             if (body.transform.localScale.x < 0 && !flee)
             {
                 FlipX();
                 fleeDir = Vector3.right;
+                flee = true;
             }
 
             if (body.transform.localScale.x > 0 && !flee)
             {
                 FlipX();
                 fleeDir = Vector3.left;
+                flee = true;
             }
 
             // Flee drifts upward at a quarter of speed.
