@@ -80,13 +80,20 @@ public class MovingTests : Play
         Assert.InRange(p.rb.velocity.y, 6f, 6.2f);
     }
 
-    [Fact]
-    public void LedgeIsGrabbedInHangtimeThenClimbed()
+    /// <summary>Jumps right and lets the body reach the wall's ledge in hangtime.</summary>
+    static PlayerController Hang()
     {
         PlayerController p = Level();
         Tap(p.transform.position + new Vector3(3, 3, 0), 20);
         Put(p, 6.7f, 2.6f, -1);
         Host.Seconds(0.4f);
+        return p;
+    }
+
+    [Fact]
+    public void LedgeIsGrabbedInHangtimeThenClimbed()
+    {
+        PlayerController p = Hang();
         Assert.Equal(State.grabbing, StateManager.playerState);
         Assert.Equal(900, p.rb.drag);
         Assert.True(p.gripGuage.activeSelf);
@@ -101,12 +108,22 @@ public class MovingTests : Play
     }
 
     [Fact]
+    public void BlockedLedgeChargesAWallJumpInstead()
+    {
+        PlayerController p = Hang();
+        Scenes.Obj("Overhang", null, 8, 3.5f, "canClimb").Box(2, 1, false);
+        Host.Frames(3);
+        Assert.False(Find<ClimbChecker>().climbLedge);
+        Host.Touch(Host.ScreenPoint(new Vector3(7.5f, 3.2f, 0)), true);
+        Host.Frames(1);
+        Assert.Equal(State.jumping, StateManager.playerState);
+        Assert.Equal(6, p.GetComponent<Animator>().GetInteger("AnimNum"));
+    }
+
+    [Fact]
     public void TapBelowDropsFromTheLedgeAndTheFallLands()
     {
-        PlayerController p = Level();
-        Tap(p.transform.position + new Vector3(3, 3, 0), 20);
-        Put(p, 6.7f, 2.6f, -1);
-        Host.Seconds(0.4f);
+        PlayerController p = Hang();
         Tap(new Vector3(6.7f, 1.5f, 0));
         Host.Seconds(0.3f);
         Assert.Equal(State.falling, StateManager.playerState);
