@@ -134,7 +134,7 @@ namespace UnityEngine
         }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         Vector3 local;
         Vector3 scale = Vector3.one;
@@ -144,9 +144,7 @@ namespace UnityEngine
 
         public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         Vector3 ParentScale { get { return parentTransform == null ? Vector3.one : parentTransform.lossyScale; } }
         Vector3 ParentPosition { get { return parentTransform == null ? Vector3.zero : parentTransform.position; } }

@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode2D { Force, Impulse }
+    public enum ForceMode2D { Force }
 
     internal struct Box
     {
@@ -69,7 +69,7 @@ namespace UnityEngine
 
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
         {
-            velocity += mode == ForceMode2D.Force ? force / mass * Time.fixedDeltaTime : force / mass;
+            velocity += force / mass * Time.fixedDeltaTime;
         }
     }
 

@@ -90,7 +90,7 @@ namespace UnityEngine
             Save();
         }
 
-        public static void Save()
+        static void Save()
         {
             File.WriteAllLines(file, values.Select(p => p.Key + "\t" + (p.Value is float ? "f" : "i") + "\t" + ((IFormattable)p.Value).ToString(null, CultureInfo.InvariantCulture)));
         }
