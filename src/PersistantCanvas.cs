@@ -107,6 +107,7 @@ public class PersistantCanvas : MonoBehaviour
      
     public void TogglePause(){ 
         worldController = FindObjectOfType<WorldController>();
+        playerController = FindObjectOfType<PlayerController>();
         AudioSource.PlayClipAtPoint(Button, transform.position);
 
       

@@ -76,12 +76,24 @@ public class PauseTests : Play
         Assert.NotNull(Find<PauseMenu>());
         Assert.False(Find<PauseMenu>().assist.activeSelf);
 
+        PlayerPrefs.SetInt("Guide_Toggle", 1);
         Find<PauseMenu>().ApplyAndRestart();
         Host.Frames(3);
         Assert.True(p == null);
-        Assert.NotNull(Find<PlayerController>());
+        p = Find<PlayerController>();
+        Assert.False(p.guideToggle);
         Assert.Equal(7, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(1, Time.timeScale);
+
+        // The guide switched on in the pause menu reaches the player in play.
+        canvas.TogglePause();
+        Host.Frames(2);
+        Find<PauseMenu>().AssistScreenToggle();
+        Host.Frames(1);
+        Get<Toggle>(Find<AssistMode>(), "jumpGuide").isOn = true;
+        canvas.TogglePause();
+        canvas.TogglePause();
+        Assert.True(p.guideToggle);
     }
 
     [Fact]
