@@ -81,20 +81,22 @@ public class GameMaster {
     }
 
     /// <summary>
-    /// times holds three ascending limits in seconds; each gem raises the bonus by 10 percent, so
-    /// 500 with 3 gems becomes 650.
+    /// times holds three ascending limits in seconds, compared with the level's whole time
+    /// (minutes and seconds); each gem raises the bonus by 10 percent, so 500 with 3 gems
+    /// becomes 650.
     /// </summary>
     public static int TimeBonusCalculation(GameObject[] totalGems, int[] times)
     {
-        if (secondCount <= times[0])
+        float seconds = ScoreKeeper.minuteCount * 60 + secondCount;
+        if (seconds <= times[0])
         {
             return Mathf.RoundToInt(500f * (1f + (0.1f * GetGems(totalGems))));
         }
-        else if (secondCount > times[0] && secondCount <= times[1])
+        else if (seconds > times[0] && seconds <= times[1])
         {
             return Mathf.RoundToInt(250f * (1f + (0.1f * GetGems(totalGems))));
         }
-        else if (secondCount > times[1] && secondCount <= times[2])
+        else if (seconds > times[1] && seconds <= times[2])
         {
             return Mathf.RoundToInt(100f * (1f + (0.1f * GetGems(totalGems))));
         }

@@ -10,7 +10,7 @@ public class ScoreKeeper : MonoBehaviour
     /// <summary>
     /// Static, so minutes carry over between scenes until ScoreTextReset runs.
     /// </summary>
-    static int minuteCount; 
+    public static int minuteCount; 
 
     // Start is called before the first frame update
     void Start()

@@ -80,6 +80,19 @@ public class WinTests : Play
         Assert.Equal(bonus, GameMaster.TimeBonusCalculation(gems, new[] { 30, 60, 120 }));
     }
 
+    [Theory]
+    [InlineData(127, 100)]
+    [InlineData(75, 210)]
+    public void AWinAfterAMinuteGetsTheTierOfItsWholeTime(float seconds, int saved)
+    {
+        // The assist prompt was shown earlier in the run, so it does not stop the clock.
+        GameMaster.assistAdvisement = true;
+        PlayerController p = Level();
+        Host.Seconds(seconds);
+        Win(p);
+        Assert.Equal(saved, PlayerPrefsManager.GetLevelScore(7));
+    }
+
     [Fact]
     public void OnlyGameLevelsAreScored()
     {
