@@ -23,6 +23,15 @@ public class AbilityTests : Play
         ability.MakePlat();
         Assert.Equal(State.standing, StateManager.playerState);
 
+        // A jump that lands on the placed platform ends standing on it.
+        Tap(p.transform.position + new Vector3(3, 3, 0), 20);
+        Assert.Equal(State.hangtime, StateManager.playerState);
+        Put(p, -3, 3, -2);
+        Host.Frames(2);
+        Put(p, -3, 1.75f);
+        Host.Frames(2);
+        Assert.Equal(State.standing, StateManager.playerState);
+
         Host.Seconds(6);
         Assert.True(platform == null);
         Assert.False(ability.platUp);

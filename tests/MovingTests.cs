@@ -137,7 +137,8 @@ public class MovingTests : Play
     {
         PlayerController p = Level();
         Tap(p.transform.position + new Vector3(-3, 3, 0), 20);
-        Put(p, -8, 1.75f, 3);
+        // The body rises until its head meets the roof's underside at y 2.
+        Put(p, -8, 1.4f, 3);
         Host.Frames(2);
         Assert.Equal(State.bonk, StateManager.playerState);
         Assert.Equal(8, p.GetComponent<Animator>().GetInteger("AnimNum"));
