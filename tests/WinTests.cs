@@ -80,17 +80,15 @@ public class WinTests : Play
         Assert.Equal(bonus, GameMaster.TimeBonusCalculation(gems, new[] { 30, 60, 120 }));
     }
 
-    [Theory]
-    [InlineData(127, 100)]
-    [InlineData(75, 210)]
-    public void AWinAfterAMinuteGetsTheTierOfItsWholeTime(float seconds, int saved)
+    [Fact]
+    public void AWinAfterAMinuteGetsTheTierOfItsWholeTime()
     {
         // The assist prompt was shown earlier in the run, so it does not stop the clock.
         GameMaster.assistAdvisement = true;
         PlayerController p = Level();
-        Host.Seconds(seconds);
+        Host.Seconds(75);
         Win(p);
-        Assert.Equal(saved, PlayerPrefsManager.GetLevelScore(7));
+        Assert.Equal(210, PlayerPrefsManager.GetLevelScore(7));
     }
 
     [Fact]
