@@ -44,9 +44,9 @@ public class AdvancedEnemy : MonoBehaviour
             FlipX();
         }
 
-        // A large start value keeps the post-contact pause below from firing before the first
-        // touch.
-        timeCheck = 999;
+        // A start value far in the past keeps the post-contact pause below from firing before the
+        // first touch.
+        timeCheck = -999;
     }
 
     // Update is called once per frame
@@ -97,7 +97,7 @@ public class AdvancedEnemy : MonoBehaviour
                 }
             }
 
-            else if (transform.position != startingPosition && Time.time > timeCheck + 4)
+            else if (transform.position != startingPosition && Time.time < timeCheck + 4)
             {
                 anim.SetBool("running", false);
             }

@@ -47,6 +47,24 @@ public class EnemyTests : Play
     }
 
     [Fact]
+    public void TouchedPirateWaitsFourSecondsThenWalksHome()
+    {
+        PlayerController p = Level();
+        AdvancedEnemy pirate = Pirate(1);
+        Put(p, 0.6f, Scenes.Floor);
+        Host.Frames(2);
+        Put(p, -1, Scenes.Floor);
+        Host.Seconds(0.5f);
+        float x = pirate.transform.position.x;
+        Put(p, -6, Scenes.Floor);
+        Host.Seconds(1);
+        Assert.Equal(x, pirate.transform.position.x);
+        Assert.False(pirate.GetComponent<Animator>().GetBool("running"));
+        Host.Seconds(4);
+        Assert.InRange(pirate.transform.position.x, 0.9f, 1.1f);
+    }
+
+    [Fact]
     public void PatrolTurnsAtReversal()
     {
         Level();
