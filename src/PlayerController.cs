@@ -200,7 +200,11 @@ public class PlayerController : MonoBehaviour
             //this is when the player taps directly below
             else if (moveOffset.x < .5f && moveOffset.x > -.5f && moveOffset.y < .3f && moveOffset.y > -4)
             {
-                Invoke("DropFromHolding", 0.25f);
+                // One drop per touch: the held frames after the first wait for the one queued.
+                if (IsInvoking("DropFromHolding") == false)
+                {
+                    Invoke("DropFromHolding", 0.25f);
+                }
             }
 
             else

@@ -133,6 +133,15 @@ public class MovingTests : Play
     }
 
     [Fact]
+    public void HoldBelowTheLedgeJumpsAndNoLateDropFollows()
+    {
+        Hang();
+        Tap(new Vector3(6.7f, 1.5f, 0), 21);
+        Host.Seconds(0.2f);
+        Assert.Equal(State.hangtime, StateManager.playerState);
+    }
+
+    [Fact]
     public void CeilingBonksThenFalls()
     {
         PlayerController p = Level();

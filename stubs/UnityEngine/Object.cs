@@ -124,6 +124,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.Pending { target = this, method = methodName, due = Time.time + time }); }
         public void CancelInvoke() { Engine.invokes.RemoveAll(p => p.target == (object)this); }
+        public bool IsInvoking(string methodName) { return Engine.invokes.Exists(p => p.target == (object)this && p.method == methodName); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
