@@ -150,7 +150,7 @@ public class PlayerController : MonoBehaviour
         //start of jump
         StartingMovement();
         //catches if you are still holding the screen and you did not touch the buttons at the bottom
-        if (Input.GetMouseButtonUp(0) && rawPos.y > UserInterfaceDistance())
+        if (Input.GetMouseButtonUp(0) && rawPos.y > UserInterfaceDistance() && jumpStop == false)
         {
             FinishingMovement();
             StateToHangtime();
@@ -166,6 +166,8 @@ public class PlayerController : MonoBehaviour
         {
             StateToStanding();
             jumpStop = false;
+            jumpPower = 0;
+            moveSpeed = 0;
         }
     }
 
