@@ -44,10 +44,9 @@ public class CloudController : MonoBehaviour
     {
         yield return new WaitForSeconds(delayTime);
 
-        // Parented to the spawner; localPosition then takes the spawner's own local position,
-        // which offsets it unless that is zero.
+        // Parented to the spawner and placed where the spawner is.
         GameObject spawnCloud = Instantiate(cloud, spawner);
-        spawnCloud.transform.localPosition = spawner.transform.localPosition;
+        spawnCloud.transform.position = spawner.transform.position;
 
         spawnCloud.GetComponent<SpriteRenderer>().sprite = sprite;
         spawnCloud.GetComponent<CloudProp>().speed = spawnSpeed;

@@ -33,8 +33,8 @@ public class DeathBringer : MonoBehaviour
 
     void OnCollisionEnter2D(Collision2D collider)
     {
-        // Collisions lack the dead-state check, so each hit queues another lose-screen call.
-        if (collider.gameObject.GetComponent<PlayerController>())
+        // The state check stops repeat hits from queuing another lose-screen call.
+        if (collider.gameObject.GetComponent<PlayerController>() && StateManager.playerState != State.dead)
         {
             player.StateToDead();
             Invoke("LoadLoseScreen", 3);

@@ -36,7 +36,7 @@ public class PirateAttack : MonoBehaviour
 
     public void Attack()
     {
-        // Only while standing; AttackUp is never reset, so one attack is allowed.
+        // Only while standing and not mid-swing; SwordController clears AttackUp on sheathing.
         if(StateManager.playerState == State.standing && AttackUp == false)
         {
             animControl = FindObjectOfType<AnimationController>();

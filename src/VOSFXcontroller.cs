@@ -37,24 +37,23 @@ public class VOSFXcontroller : MonoBehaviour {
 
 		if (player == 0) {
 			print ("played jump");
-			// Random.Range with ints excludes the upper bound, so this picks 0 or 1 only, never
-			// index 2.
-			int jumpInt = Random.Range (0, 2);
+			// Random.Range with ints excludes the upper bound, so this picks 0, 1 or 2.
+			int jumpInt = Random.Range (0, 3);
 			PlayAudio (katrinaVO [jumpInt]);
 		} 
 		else if (player == 1 && oakfangVO.Length!=0) 
 		{
-			int jumpInt = Random.Range (0, 2);
+			int jumpInt = Random.Range (0, 3);
 			PlayAudio (oakfangVO [jumpInt]);
 		} 
 		else if (player == 2 && salazarVO.Length!=0) 
 		{
-			int jumpInt = Random.Range (0, 2);
+			int jumpInt = Random.Range (0, 3);
 			PlayAudio (salazarVO [jumpInt]);
 		} 
 		else if (player == 3 && spaceManVO.Length != 0) 
 		{
-			int jumpInt = Random.Range (0, 2);
+			int jumpInt = Random.Range (0, 3);
 			PlayAudio (spaceManVO [jumpInt]);
 		}
 	}

@@ -9,6 +9,7 @@ public class WarningTrigger : MonoBehaviour
     private SpriteRenderer spriteRend;
     private Color currentColor = Color.white;
     private bool fadeOut = true;
+    private bool playerInside;
 
     public bool LoSEnable;
 
@@ -33,6 +34,7 @@ public class WarningTrigger : MonoBehaviour
         if (col.gameObject.tag == "Player")
         {
             spriteRend.enabled = true;
+            playerInside = true;
         }
 
         if(col.gameObject.tag == "NoCollision")
@@ -52,18 +54,19 @@ public class WarningTrigger : MonoBehaviour
         if (col.gameObject.tag == "Player")
         {
             spriteRend.enabled = false;
+            playerInside = false;
         }
     }
 
     /// <summary>
-    /// Hides the banner after a full second with no new "NoCollision" entry; otherwise clears the
-    /// flag and checks again.
+    /// Hides the banner after a full second with no new "NoCollision" entry, unless the player is
+    /// inside; otherwise clears the flag and checks again.
     /// </summary>
     private void LoSChecker()
     {
         if(LoSEnable == false)
         {
-            spriteRend.enabled = false;
+            spriteRend.enabled = playerInside;
         }
         else
         {

@@ -17,18 +17,18 @@ public class WinScreenScore : MonoBehaviour {
     
     private string CharactersUnlocked()
     {
-        if(unlocks >= 50 && unlocks < 100)
+        if(unlocks >= 45 && unlocks < 95)
         {
             return "Oakfang";
         }
-        if (unlocks >= 100 && unlocks < 150)
+        if (unlocks >= 95 && unlocks < 135)
         {
-            return "Oakfang";
+            return "Oakfang, Salazar";
         }
 
-        if (unlocks >= 150)
+        if (unlocks >= 135)
         {
-            return "Oakfang";
+            return "Oakfang, Salazar, Masked Tiger";
         }
         return "none";
     }
