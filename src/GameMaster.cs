@@ -70,8 +70,8 @@ public class GameMaster {
 
     public static void ScoreFormula(GameObject[] totalGems, int[] times)
     {
-        // Despite the name, scores only scenes with build index above 6.
-        if (IsTutorial())
+        // Only game levels, past the tutorial scenes, are scored.
+        if (IsGameLevel())
         {
             score += (TimeBonusCalculation(totalGems, times) + (deathsThisLevel * -500));
             // Example: 3 gems, fastest tier, 1 death: 300 + 650 - 500 = 450. score gets no gem
@@ -137,7 +137,7 @@ public class GameMaster {
         return gems;
     }
 
-    public static bool IsTutorial()
+    public static bool IsGameLevel()
     {
         return (SceneManager.GetActiveScene().buildIndex > 6);
     }

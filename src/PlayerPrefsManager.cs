@@ -85,11 +85,11 @@ public class PlayerPrefsManager : MonoBehaviour {
 		// levels can be unlocked.
 		if (level <= SceneManager.GetActiveScene ().buildIndex) {
 			PlayerPrefs.SetInt (LEVEL_KEY + level.ToString(), 1);
-			if (GameMaster.IsTutorial ()) 
+			if (GameMaster.IsGameLevel ()) 
 
 			{
 				// The bare LEVEL_KEY (no suffix) holds the latest level index, and is only written
-				// while GameMaster.IsTutorial() is true.
+				// while GameMaster.IsGameLevel() is true.
 				if (SceneManager.GetActiveScene ().buildIndex < GameMaster.maxGameIndex + 1) 
 				{
 					PlayerPrefs.SetInt (LEVEL_KEY, SceneManager.GetActiveScene ().buildIndex);

@@ -73,8 +73,8 @@ public class WinControls : MonoBehaviour
 
     }
     void GameEnd(){       
-        //message is shown in tutorial levle
-        if(GameMaster.IsTutorial()){ 
+        //stats are shown in game levels
+        if(GameMaster.IsGameLevel()){ 
             statsBox.gameObject.SetActive(true);
             stats.text = GameMaster.StatsText(worldController.gem, worldController.courseTimes);
           
