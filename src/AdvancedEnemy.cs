@@ -225,8 +225,8 @@ public class AdvancedEnemy : MonoBehaviour
     /// </summary>
     public void PirateDeath()
     {
-        Rigidbody2D playerBod = GetComponent<Rigidbody2D>();
-        Destroy(playerBod);
+        Rigidbody2D rb = GetComponent<Rigidbody2D>();
+        Destroy(rb);
 
         CapsuleCollider2D collider = GetComponent<CapsuleCollider2D>();
 

@@ -95,8 +95,8 @@ public class AnimationController : MonoBehaviour
         }
         else if (playerVar == 3)
         {
-            SpriteRenderer amour = GameObject.Find("Armor").GetComponent<SpriteRenderer>();
-            amour.sprite = armor;
+            SpriteRenderer armorRend = GameObject.Find("Armor").GetComponent<SpriteRenderer>();
+            armorRend.sprite = armor;
         }
         else
         {

@@ -87,8 +87,8 @@ public class LevelDisplayController : MonoBehaviour {
 					gemCounter++;
 				}
 			}
-			int temp = PlayerPrefsManager.GetLevelScore (levelsInArea [i]);
-			lvlText [i].text = gemCounter + " of 10  " + temp;
+			int score = PlayerPrefsManager.GetLevelScore (levelsInArea [i]);
+			lvlText [i].text = gemCounter + " of 10  " + score;
 		}
 	}
 

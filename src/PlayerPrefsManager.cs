@@ -31,8 +31,8 @@ public class PlayerPrefsManager : MonoBehaviour {
 		return PlayerPrefs.GetInt(UPDATE);
 	}
 
-	public static void SetGameCheck (int playedBool) {
-		PlayerPrefs.SetInt(GAME_CHECK, playedBool);
+	public static void SetGameCheck (int gameCheck) {
+		PlayerPrefs.SetInt(GAME_CHECK, gameCheck);
 	}
 
 	public static int GetGameCheck() {

@@ -286,8 +286,8 @@ public class WorldController : MonoBehaviour {
 		{
 			//Correct Volume
 			//Unpause game
-			VOSFXcontroller reset = GameObject.FindObjectOfType<VOSFXcontroller> ();
-			reset.ChangeVolume ();
+			VOSFXcontroller sound = GameObject.FindObjectOfType<VOSFXcontroller> ();
+			sound.ChangeVolume ();
 			Time.timeScale = 1;
 			// Restores the same 0.02 fixed step that Start sets.
 			Time.fixedDeltaTime = 0.02f;
