@@ -438,7 +438,7 @@ public class PlayerController : MonoBehaviour
         Vector3 screenPointPositionOfTouch = new Vector3(mouseX, mouseY, cameraDepth);
 
         //will return the actual world position of where the player is touching
-        Vector2 touchPosition = (Vector2)myCamera.ScreenToWorldPoint(screenPointPositionOfTouch);
+        Vector2 touchPosition = myCamera.ScreenToWorldPoint(screenPointPositionOfTouch);
         return touchPosition;
     }
 

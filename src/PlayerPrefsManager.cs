@@ -188,7 +188,7 @@ public class PlayerPrefsManager : MonoBehaviour {
 	public static bool GemsCollectedLoad(string gem)
 	{
 		// A gem counts as collected only when its key holds exactly 1.
-		return PlayerPrefs.GetInt (GEM_COLLECT+gem) == 1 ? true : false;
+		return PlayerPrefs.GetInt (GEM_COLLECT+gem) == 1;
 
 	}
 

@@ -90,7 +90,7 @@ public class WorldController : MonoBehaviour {
 		// Creates the interface only if no PersistantCanvas was found in GetNeededObjects, so a
 		// surviving canvas is not duplicated.
 		if (!UserInterface) {
-			GameObject UI = Instantiate (userInterface, new Vector3 (0, 0, -5), Quaternion.identity);
+			Instantiate (userInterface, new Vector3 (0, 0, -5), Quaternion.identity);
 		}
 
 		//Fail safe for in case you pause and end the level not unpausing
@@ -186,23 +186,23 @@ public class WorldController : MonoBehaviour {
 		}
 
 		//Spawn FootTracker 
-		GameObject tempFoot = Instantiate (FootTracker, new Vector3 (-10, 0, 0), Quaternion.identity) as GameObject;
+		GameObject tempFoot = Instantiate (FootTracker, new Vector3 (-10, 0, 0), Quaternion.identity);
 		tempFoot.transform.parent = TrackerParent.transform;
 
 		//Spawn HandTracker for Pirate Sword Interactions
-		GameObject tempHand = Instantiate (HandTracker, new Vector3 (-10, 0, 0), Quaternion.identity) as GameObject;
+		GameObject tempHand = Instantiate (HandTracker, new Vector3 (-10, 0, 0), Quaternion.identity);
 		tempHand.transform.parent = TrackerParent.transform;
 
 		//Spawn Head Tracker for Space Cat Head
-		GameObject tempHead = Instantiate (HeadTracker, new Vector3 (-10, 0,0), Quaternion.identity) as GameObject;
+		GameObject tempHead = Instantiate (HeadTracker, new Vector3 (-10, 0,0), Quaternion.identity);
 		tempHead.transform.parent = TrackerParent.transform;
 
 		//Spawn Climb Tracker for Chameleon girl 
-		GameObject tempClimb = Instantiate (ClimbTracker, new Vector3 (-10, 0, 0), Quaternion.identity) as GameObject;
+		GameObject tempClimb = Instantiate (ClimbTracker, new Vector3 (-10, 0, 0), Quaternion.identity);
 		tempClimb.transform.parent = TrackerParent.transform;
 
 		//Spawn Ceiling Tracker for All Players
-		GameObject tempCeiling = Instantiate (CeilingTracker, new Vector3 (-10, 0, 0), Quaternion.identity) as GameObject;
+		GameObject tempCeiling = Instantiate (CeilingTracker, new Vector3 (-10, 0, 0), Quaternion.identity);
 		tempCeiling.transform.parent = TrackerParent.transform;
 	}
 
@@ -282,7 +282,7 @@ public class WorldController : MonoBehaviour {
 	public void ResumeGame()
 	{
 		//Bug fix when unpausing on the win panel crashes sound
-		if ((WinControls)GameObject.FindObjectOfType<WinControls>() ==false)
+		if (GameObject.FindObjectOfType<WinControls>() ==false)
 		{
 			//Correct Volume
 			//Unpause game
